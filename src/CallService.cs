@@ -27,6 +27,11 @@ namespace TALRARIO
 			//モード
 			ServiceConstant.MODE	mode	= (ServiceConstant.MODE) Enum.Parse(typeof(ServiceConstant.MODE), args[1]);
 
+			if (!Enum.IsDefined(typeof(ServiceConstant.MODE), mode))
+			{
+				throw new ArgumentException(args[1]);
+			}
+
 			// The exit code is the enum's ordinal: NORMAL gives 0 and FAIL gives 3. A missing
 			// argument or unknown mode throws here, before any service is touched.
 			DataBaseStart dbs = new DataBaseStart();

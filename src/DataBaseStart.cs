@@ -21,9 +21,11 @@ namespace TALRARIO
 			//インスタンス名となる文字列
 			String			instance	= "MSSQLSERVER";
 
-			// The default value is always overwritten, so even the default instance is addressed
-			// as MSSQL$ plus the given name.
-			instance = String.Format("MSSQL${0}", instanceName);
+			// The default instance keeps its own service name; a named one is MSSQL$ plus its name.
+			if (instanceName != instance)
+			{
+				instance = String.Format("MSSQL${0}", instanceName);
+			}
 
 			try
 			{
@@ -34,7 +36,10 @@ namespace TALRARIO
 					case ServiceConstant.MODE.REBOOT:
 						using (ServiceController srvcon = new ServiceController(instance))
 						{
-							srvcon.Stop();
+							if (srvcon.Status != ServiceControllerStatus.Stopped)
+							{
+								srvcon.Stop();
+							}
 							// Each wait has its own 90 second limit, so a restart can take up to
 							// about 180 seconds before failing.
 							srvcon.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(ServiceConstant.DBM_WAIT_START));
@@ -46,8 +51,12 @@ namespace TALRARIO
 					case ServiceConstant.MODE.START:
 						using (ServiceController srvcon = new ServiceController(instance))
 						{
-							// Only a fully stopped service is started; a service in a pending
-							// state is left as it is and still returns NORMAL.
+							// A stopping service is started once it has stopped; a starting
+							// service is left as it is and still returns NORMAL.
+							if (srvcon.Status == ServiceControllerStatus.StopPending)
+							{
+								srvcon.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(ServiceConstant.DBM_WAIT_START));
+							}
 							if (srvcon.Status == ServiceControllerStatus.Stopped)
 							{
 								srvcon.Start();

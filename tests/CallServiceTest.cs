@@ -37,6 +37,7 @@ namespace TALRARIO
 		[InlineData("Stopped", "START", "Running")]
 		[InlineData("Running", "STOP", "Stopped")]
 		[InlineData("Running", "REBOOT", "Running")]
+		[InlineData("Stopped", "REBOOT", "Running")]
 		public void ModeChangesService(string before, string mode, string after)
 		{
 			File.WriteAllText(SERVICE, before);
@@ -49,6 +50,10 @@ namespace TALRARIO
 		{
 			//no such service
 			Assert.Equal(3, Run("B", "START"));
+
+			//the default instance is its own service
+			File.WriteAllText("services/MSSQLSERVER", "Stopped");
+			Assert.Equal(0, Run("MSSQLSERVER", "START"));
 
 			//a pending service is left as it is
 			File.WriteAllText(SERVICE, "StartPending");
