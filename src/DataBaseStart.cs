@@ -19,12 +19,12 @@ namespace TALRARIO
 			//////////////////////////
 
 			//インスタンス名となる文字列
-			String			instance	= "MSSQLSERVER";
+			String			instance	= ServiceConstant.DBM_DEF_INSTANCE;
 
 			// The default instance keeps its own service name; a named one is MSSQL$ plus its name.
 			if (instanceName != instance)
 			{
-				instance = String.Format("MSSQL${0}", instanceName);
+				instance = String.Format(ServiceConstant.DBM_FMT_INSTANCE, instanceName);
 			}
 
 			try
